@@ -1,0 +1,5 @@
+public class RENRELIAWebClient {
+	public interface RENRELIAWebClientCB {
+		void OnResult(string response, RENRELIAResult result);
+	}
+}
