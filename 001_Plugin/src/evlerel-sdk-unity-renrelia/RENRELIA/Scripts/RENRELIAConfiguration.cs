@@ -463,7 +463,7 @@ public class RENRELIAConfiguration {
 	private static void renreliaSetWebviewHardwareAccelerate(bool webviewHardwareAccelerate)
 	{
 		using (var renreliaCls = new EVDANO.Renrelia.RENRELIAAndroidManager("RenreliaUnityConfiguration")) { // RENRELIA 層
-			renreliaCls.CallStatic("renreliaSetWebviewHardwareAccelerate");
+			renreliaCls.CallStatic("renreliaSetWebviewHardwareAccelerate", webviewHardwareAccelerate);
 		}
 	}
 
