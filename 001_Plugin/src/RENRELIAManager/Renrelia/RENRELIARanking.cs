@@ -78,7 +78,7 @@ public class RENRELIARanking :  IDisposable
         DateTime resetDate = new DateTime();
 
         // 리셋되는 날짜가 없다.
-        if(resetDateStr == null){
+        if(string.IsNullOrEmpty(resetDateStr)){
             return resetDate;
         }
         
@@ -143,7 +143,7 @@ public class RENRELIARanking :  IDisposable
         
         int handle = RENRELIACallbackHandler.RegisterCallback(callback);
         
-        renreliaReportRankingScore(5337, (int)score, factor, extraData, handle);
+        renreliaReportRankingScore(5337, score, factor, extraData, handle);
     }
 
     // 점수 리스트 질의, 범위

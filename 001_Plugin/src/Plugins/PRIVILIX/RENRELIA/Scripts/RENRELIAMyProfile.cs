@@ -635,7 +635,7 @@ public class RENRELIAMyProfile : RENRELIAProfile
     private void renreliaConfirmToExposeOnline(int myProfileNum, bool confirm, int handle)
     {
         // <android_response> _onConfrimToExposeOnline
-        androidClass.CallStatic("renreliaConfirmToExposeOnline", confirm, handle);
+        androidClass.CallStatic("renreliaConfirmToExposeOnline", myProfileNum, confirm, handle);
     }
 
     // <renrelia_external_method>

@@ -176,12 +176,12 @@ public class RENRELIADetailedProfile : IDisposable {
 
 	int renreliaGetPunishmentCount(int detailedProfileNum, int type)
 	{
-		return androidClass.CallStatic<int>("renreliaGetPunishmentCount", detailedProfileNum);
+		return androidClass.CallStatic<int>("renreliaGetPunishmentCount", detailedProfileNum, type);
 	}
 
 	string renreliaGetPunishmentEndDate(int detailedProfileNum, int type)
 	{
-		return androidClass.CallStatic<string>("renreliaGetPunishmentEndDate", detailedProfileNum);
+		return androidClass.CallStatic<string>("renreliaGetPunishmentEndDate", detailedProfileNum, type);
 	}
 
 	string renreliaGetPlayedGameNoList (int detailedProfileNum)
