@@ -146,3 +146,35 @@ namespace UnityEngine
         public void Dispose() { }
     }
 }
+
+namespace UnityEngine
+{
+    public enum LogType
+    {
+        Error,
+        Assert,
+        Warning,
+        Log,
+        Exception
+    }
+
+    public static class StackTraceUtility
+    {
+        public static string ExtractStackTrace()
+        {
+            return new StackTrace(1, true).ToString();
+        }
+    }
+
+    // This machine's values; the graphics ones are plain, as with no graphics device.
+    public static class SystemInfo
+    {
+        public static string operatingSystem { get { return System.Runtime.InteropServices.RuntimeInformation.OSDescription; } }
+        public static string deviceModel { get { return Environment.MachineName; } }
+        public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
+        public static int processorCount { get { return Environment.ProcessorCount; } }
+        public static string graphicsDeviceName { get { return "Null Device"; } }
+        public static int graphicsMemorySize { get { return 0; } }
+        public static int maxTextureSize { get { return 0; } }
+    }
+}

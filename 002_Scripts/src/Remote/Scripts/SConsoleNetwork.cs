@@ -247,6 +247,7 @@ namespace RalneRia
 
             commandPacket.Write();
             _SendPacket(commandPacket);
+            this.sendCommandCount++;
         }
 
         public void SendRegistCommand(string command_)
