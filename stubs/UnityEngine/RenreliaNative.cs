@@ -19,8 +19,8 @@ namespace com.evlerel.renrelia.unity
 
     public static class RenreliaNative
     {
-        public const string PaymentDomain = "PAYMENTSERVICE";
-        public const int UnpaidCode = 1;
+        private const string PaymentDomain = "PAYMENTSERVICE";
+        private const int UnpaidCode = 1;
 
         public static readonly List<NativeCall> Calls = new List<NativeCall>();
         private static readonly Dictionary<string, Func<object[], object>> answers = new Dictionary<string, Func<object[], object>>();

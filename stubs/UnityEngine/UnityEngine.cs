@@ -27,17 +27,11 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         // Unity steps a coroutine once a frame; with no frames here it runs to its end at once.
-        public Coroutine StartCoroutine(IEnumerator routine)
+        public void StartCoroutine(IEnumerator routine)
         {
-            while (routine.MoveNext())
-            {
-                if (routine.Current is IEnumerator nested) StartCoroutine(nested);
-            }
-            return new Coroutine();
+            while (routine.MoveNext()) { }
         }
     }
-
-    public class Coroutine { }
 
     public sealed class GameObject : Object
     {
@@ -49,8 +43,6 @@ namespace UnityEngine
             this.name = name;
             sceneObjects.Add(this);
         }
-
-        public GameObject gameObject { get { return this; } }
 
         public static GameObject Find(string name)
         {
@@ -110,7 +102,7 @@ namespace UnityEngine
     }
 
     // Fetches the URL (http, https or file) at once; isDone, error and texture as Unity's WWW sets them.
-    public class WWW : IDisposable
+    public class WWW
     {
         public bool isDone { get; private set; }
         public string error { get; private set; }
@@ -142,8 +134,6 @@ namespace UnityEngine
             }
             isDone = true;
         }
-
-        public void Dispose() { }
     }
 }
 

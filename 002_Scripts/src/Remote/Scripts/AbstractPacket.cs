@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading.Tasks;
 
 namespace RalneRia
 {
@@ -62,26 +60,6 @@ namespace RalneRia
             packetSize = BitConverter.ToInt32(bytes, 4);
             _byteArrayBuffer = new byte[packetSize];
             Buffer.BlockCopy(bytes, 0, _byteArrayBuffer, 0, packetSize);
-        }
-
-        // Hands each whole packet read off the stream to onPacket, framed by the size in its header, until the stream ends.
-        internal static async Task ReadPackets(NetworkStream stream, Action<byte[]> onPacket)
-        {
-            byte[] header = new byte[HEADER_SIZE];
-            while (await stream.ReadAtLeastAsync(header, HEADER_SIZE, false) == HEADER_SIZE)
-            {
-                byte[] packet = new byte[BitConverter.ToInt32(header, 4)];
-                Buffer.BlockCopy(header, 0, packet, 0, HEADER_SIZE);
-                Memory<byte> fields = packet.AsMemory(HEADER_SIZE);
-                if (await stream.ReadAtLeastAsync(fields, fields.Length, false) < fields.Length)
-                {
-                    return;
-                }
-                if (onPacket != null)
-                {
-                    onPacket(packet);
-                }
-            }
         }
     }
 

@@ -6,12 +6,8 @@ using System.Threading.Tasks;
 namespace RalneRia
 {
     // Connects to a console server over TCP and exchanges packets with it asynchronously.
-    public class AsyncSocketClient
+    public class AsyncSocketClient : AsyncSocket
     {
-        public Action<byte[]> delegateOnReceive { get; set; }
-        public Action<string> delegateOnSystemLog { get; set; }
-        public Action<NetworkEventType> delegateOnNetworkEvent { get; set; }
-
         private TcpClient _client;
         private bool _isConnected;
         private bool _isShoutDown = true;
@@ -34,7 +30,7 @@ namespace RalneRia
                 _isConnected = true;
                 _SystemLog("Connected to the server");
                 _NetworkEvent(NetworkEventType.COMPLETE_CONNECT_SERVER);
-                await AbstractPacket.ReadPackets(client.GetStream(), delegateOnReceive);
+                await _ReceivePackets(client.GetStream());
             }
             catch (Exception e) when (e is SocketException || e is IOException || e is ObjectDisposedException)
             {
@@ -48,14 +44,7 @@ namespace RalneRia
 
         public void SendToServer(byte[] bytes, int size)
         {
-            try
-            {
-                _client.GetStream().Write(bytes, 0, size);
-            }
-            catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException)
-            {
-                _SystemLog("Failed to send: " + e.Message);
-            }
+            _Send(_client, bytes, size);
         }
 
         public void ShoutDown()
@@ -77,22 +66,6 @@ namespace RalneRia
         public bool IsShoutDown()
         {
             return _isShoutDown;
-        }
-
-        private void _SystemLog(string state)
-        {
-            if (delegateOnSystemLog != null)
-            {
-                delegateOnSystemLog(state);
-            }
-        }
-
-        private void _NetworkEvent(NetworkEventType eventType)
-        {
-            if (delegateOnNetworkEvent != null)
-            {
-                delegateOnNetworkEvent(eventType);
-            }
         }
     }
 }

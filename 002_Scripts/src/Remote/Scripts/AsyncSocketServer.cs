@@ -8,12 +8,8 @@ using System.Threading.Tasks;
 namespace RalneRia
 {
     // Accepts consoles over TCP and exchanges packets with them asynchronously.
-    public class AsyncSocketServer
+    public class AsyncSocketServer : AsyncSocket
     {
-        public Action<byte[]> delegateOnReceive { get; set; }
-        public Action<string> delegateOnSystemLog { get; set; }
-        public Action<NetworkEventType> delegateOnNetworkEvent { get; set; }
-
         private TcpListener _listener;
         private readonly List<TcpClient> _clients = new List<TcpClient>();
         private bool _isShoutDown = true;
@@ -55,7 +51,7 @@ namespace RalneRia
         {
             try
             {
-                await AbstractPacket.ReadPackets(client.GetStream(), delegateOnReceive);
+                await _ReceivePackets(client.GetStream());
             }
             catch (Exception e) when (e is IOException || e is ObjectDisposedException)
             {
@@ -79,14 +75,7 @@ namespace RalneRia
             {
                 foreach (TcpClient client in _clients)
                 {
-                    try
-                    {
-                        client.GetStream().Write(bytes, 0, size);
-                    }
-                    catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException)
-                    {
-                        _SystemLog("Failed to send: " + e.Message);
-                    }
+                    _Send(client, bytes, size);
                 }
             }
         }
@@ -114,22 +103,6 @@ namespace RalneRia
         public bool IsShoutDown()
         {
             return _isShoutDown;
-        }
-
-        private void _SystemLog(string state)
-        {
-            if (delegateOnSystemLog != null)
-            {
-                delegateOnSystemLog(state);
-            }
-        }
-
-        private void _NetworkEvent(NetworkEventType eventType)
-        {
-            if (delegateOnNetworkEvent != null)
-            {
-                delegateOnNetworkEvent(eventType);
-            }
         }
     }
 }
