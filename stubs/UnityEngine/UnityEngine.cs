@@ -135,10 +135,7 @@ namespace UnityEngine
             isDone = true;
         }
     }
-}
 
-namespace UnityEngine
-{
     public enum LogType
     {
         Error,
