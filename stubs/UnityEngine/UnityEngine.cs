@@ -102,7 +102,7 @@ namespace UnityEngine
     }
 
     // Fetches the URL (http, https or file) at once; isDone, error and texture as Unity's WWW sets them.
-    public class WWW
+    public class WWW : IDisposable
     {
         public bool isDone { get; private set; }
         public string error { get; private set; }
@@ -133,6 +133,11 @@ namespace UnityEngine
                 error = e.Message;
             }
             isDone = true;
+        }
+
+        // The fetch above holds nothing open once it returns.
+        public void Dispose()
+        {
         }
     }
 

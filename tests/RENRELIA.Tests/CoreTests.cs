@@ -72,13 +72,22 @@ namespace RENRELIA.Tests
         }
 
         [Fact]
-        public void StartWithoutAnObjectNameFails()
+        public void AFailedStartCanBeRetried()
         {
             Start(createInstance: false);
             RENRELIAUnityPlugin.ObjectName = null;
 
             Assert.False(RENRELIACore.CreateInstance());
             Assert.Null(RenreliaNative.LastCall("renreliaInit"));
+            Assert.False(RENRELIACore.CreateInstance(77, "game-77", "2.0.0"));
+
+            RENRELIAUnityPlugin.ObjectName = ObjectName;
+            RenreliaNative.Answer("renreliaInit", args => false);
+            Assert.False(RENRELIACore.CreateInstance());
+            Assert.False(RENRELIACore.CreateInstance(77, "game-77", "2.0.0"));
+            RenreliaNative.Answer("renreliaInit", args => true);
+            Assert.True(RENRELIACore.CreateInstance());
+            Assert.Equal(3, RenreliaNative.Calls.FindAll(c => c.Method == "renreliaInit").Count);
         }
 
         [Fact]
@@ -213,6 +222,10 @@ namespace RENRELIA.Tests
             core.RequestServerUTC(Recorder.For<RENRELIACore.RENRELIARequestServerUTCCB>(out Recorder recorder));
             Answer("renreliaServerUtc", "onServerUtcReceive", Values(new object[] { "20261210153045" }, Result()));
             Assert.Equal(new DateTime(2026, 12, 10, 15, 30, 45), recorder.Single("OnServerUTCReceive")[0]);
+
+            core.RequestServerUTC(Recorder.For<RENRELIACore.RENRELIARequestServerUTCCB>(out Recorder failed));
+            Answer("renreliaServerUtc", "onServerUtcReceive", Values(new object[] { "" }, Result(code: 5)));
+            Assert.False(((RENRELIAResult)failed.Single("OnServerUTCReceive")[1]).IsSuccess());
         }
 
         [Fact]

@@ -105,11 +105,12 @@ namespace RENRELIA.Tests
         }
 
         [Fact]
-        public void AScoreIsReportedWhole()
+        public void AScoreIsReportedWholeForTheGame()
         {
-            Start();
+            Start(createInstance: false);
+            RENRELIACore.CreateInstance(77, "game-77", "2.0.0");
             RENRELIARanking.ReportRankingScore(12.5, 2, null, Recorder.For<RENRELIARanking.RENRELIAReportRankingCB>(out Recorder recorder));
-            Assert.Equal(new object[] { 12.5, 2, string.Empty }, Call("renreliaReportRankingScore").Args[1..4]);
+            Assert.Equal(new object[] { 77, 12.5, 2, string.Empty }, Call("renreliaReportRankingScore").Args[0..4]);
             Answer("renreliaReportRankingScore", "onRankingReport", Result());
             Assert.True(((RENRELIAResult)recorder.Single("OnRankingReport")[0]).IsSuccess());
         }

@@ -143,7 +143,7 @@ public class RENRELIARanking :  IDisposable
         
         int handle = RENRELIACallbackHandler.RegisterCallback(callback);
         
-        renreliaReportRankingScore(5337, score, factor, extraData, handle);
+        renreliaReportRankingScore(RENRELIAUnityPlugin.GameNo, score, factor, extraData, handle);
     }
 
     // 점수 리스트 질의, 범위

@@ -493,7 +493,7 @@ namespace EVDANO.Renrelia
             {
                 string dateStr = Util.StringBuilder.GetStringValue(ref res);
                 DateTime serverTime = new DateTime();
-                serverTime = DateTime.ParseExact(dateStr, "yyyyMMddHHmmss", null);
+                DateTime.TryParseExact(dateStr, "yyyyMMddHHmmss", null, System.Globalization.DateTimeStyles.None, out serverTime);
 
                 RENRELIAResult result = ExtractRENRELIAResult(ref res);
                 if (result.IsSuccess())

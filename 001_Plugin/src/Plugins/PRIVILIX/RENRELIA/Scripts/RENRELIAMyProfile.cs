@@ -417,6 +417,7 @@ public class RENRELIAMyProfile : RENRELIAProfile
 		}
 		
 		callback(result, imageRequest.texture);
+		imageRequest.Dispose();
 	}
 
     /// <summary>

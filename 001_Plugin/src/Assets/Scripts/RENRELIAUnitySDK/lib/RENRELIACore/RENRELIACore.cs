@@ -160,6 +160,7 @@ public class RENRELIACore
 
 			if (string.IsNullOrEmpty(RENRELIAUnityPlugin.ObjectName)) {
 				RENRELIALog.Error("RENRELIAUnityPlugin.ObjectName is empty!");
+				instance = null;
 				return false;
 			}
 
@@ -174,6 +175,7 @@ public class RENRELIACore
 				RENRELIALog.Info ("Initialize success");
 			} else {
 				RENRELIALog.Info ("Failed to Initialize");
+				instance = null;
 			}
 
 			string infoString = "****************************************\n";
@@ -224,6 +226,7 @@ public class RENRELIACore
 
 			if (string.IsNullOrEmpty(RENRELIAUnityPlugin.ObjectName)) {
 				RENRELIALog.Error("RENRELIAUnityPlugin.ObjectName is empty!");
+				instance = null;
 				return false;
 			}
 
@@ -233,6 +236,7 @@ public class RENRELIACore
 				RENRELIALog.Info ("Initialize success");
 			} else {
 				RENRELIALog.Info ("Failed to Initialize");
+				instance = null;
 			}
 
 			string infoString = "\n****************************************\n";
