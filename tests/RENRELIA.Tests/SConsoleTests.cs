@@ -162,7 +162,7 @@ namespace RENRELIA.Tests
         }
 
         [Fact]
-        public void AStreamSplitOrJoinedAcrossReadsGivesWholePackets()
+        public void AStreamSplitOrJoinedAcrossReadsGivesWholePacketsAndABadSizeEndsIt()
         {
             int port = FreePort();
             List<byte[]> received = new List<byte[]>();
@@ -190,6 +190,13 @@ namespace RENRELIA.Tests
 
                 Stopwatch clock = Stopwatch.StartNew();
                 while (clock.ElapsedMilliseconds < 5000 && received.Count < 3) Thread.Sleep(5);
+            }
+            using (TcpClient client = new TcpClient())
+            {
+                client.Connect(IPAddress.Loopback, port);
+                client.ReceiveTimeout = 5000;
+                client.GetStream().Write(new byte[] { 2, 0, 0, 0, 4, 0, 0, 0 });
+                Assert.Equal(0, client.GetStream().Read(new byte[1]));
             }
             server.ShoutDown();
 

@@ -17,6 +17,8 @@ namespace RalneRia
         }
 
         public const int HEADER_SIZE = 8;
+        // The largest packet a console takes off the network.
+        public const int MAX_PACKET_SIZE = 16 * 1024 * 1024;
 
         public readonly Type type;
         public byte[] _byteArrayBuffer;

@@ -12,13 +12,19 @@ namespace RalneRia
         public Action<string> delegateOnSystemLog { get; set; }
         public Action<NetworkEventType> delegateOnNetworkEvent { get; set; }
 
-        // Hands each whole packet read off the stream to delegateOnReceive, framed by the size in its header, until the stream ends.
+        // Hands each whole packet read off the stream to delegateOnReceive, framed by the size in its header,
+        // until the stream ends or a header gives a size that no packet has.
         protected async Task _ReceivePackets(NetworkStream stream)
         {
             byte[] header = new byte[AbstractPacket.HEADER_SIZE];
             while (await stream.ReadAtLeastAsync(header, header.Length, false) == header.Length)
             {
-                byte[] packet = new byte[BitConverter.ToInt32(header, 4)];
+                int size = BitConverter.ToInt32(header, 4);
+                if (size < header.Length || size > AbstractPacket.MAX_PACKET_SIZE)
+                {
+                    return;
+                }
+                byte[] packet = new byte[size];
                 Buffer.BlockCopy(header, 0, packet, 0, header.Length);
                 Memory<byte> fields = packet.AsMemory(header.Length);
                 if (await stream.ReadAtLeastAsync(fields, fields.Length, false) < fields.Length)

@@ -11,12 +11,16 @@ namespace RalneRia
         private TcpClient _client;
         private bool _isConnected;
         private bool _isShoutDown = true;
+        private readonly object _lock = new object();
 
         public void ConnectServer(string ip, int port)
         {
-            ShoutDown();
-            _client = new TcpClient();
-            _isShoutDown = false;
+            lock (_lock)
+            {
+                ShoutDown();
+                _client = new TcpClient();
+                _isShoutDown = false;
+            }
             _SystemLog(string.Format("Connecting to {0}:{1}", ip, port));
             _NetworkEvent(NetworkEventType.START_CONNECT_SERVER);
             _ = _Connect(_client, ip, port);
@@ -36,9 +40,12 @@ namespace RalneRia
             {
                 _SystemLog(e.Message);
             }
-            if (client == _client)
+            lock (_lock)
             {
-                ShoutDown();
+                if (client == _client)
+                {
+                    ShoutDown();
+                }
             }
         }
 

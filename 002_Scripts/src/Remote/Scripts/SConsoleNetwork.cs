@@ -70,6 +70,10 @@ namespace RalneRia
 
         public void StartHost(int _connectPort = 27889, int _maxConnection = 10)
         {
+            if (_socketServer != null)
+            {
+                _socketServer.ShoutDown();
+            }
             _socketServer = new AsyncSocketServer();
             _socketServer.delegateOnReceive = _DelegateOnReceive;
             _socketServer.delegateOnSystemLog = _DelegateOnSystemLog;
@@ -303,12 +307,15 @@ namespace RalneRia
             switch (this.consoleType)
             {
                 case SConsoleType.APPLICATION:
-                    foreach (byte[] localBytArray in LocalPacketMgr.Instance.editorByteArrayList)
+                    lock (LocalPacketMgr.Instance.editorByteArrayList)
                     {
-                        _DelegateOnReceive(localBytArray);
-                    }
+                        foreach (byte[] localBytArray in LocalPacketMgr.Instance.editorByteArrayList)
+                        {
+                            _DelegateOnReceive(localBytArray);
+                        }
 
-                    LocalPacketMgr.Instance.ClearEditorPacket();
+                        LocalPacketMgr.Instance.ClearEditorPacket();
+                    }
                     break;
                 case SConsoleType.EDITOR:
                     lock (LocalPacketMgr.Instance.applicationByteArrayList)
@@ -317,9 +324,9 @@ namespace RalneRia
                         {
                             _DelegateOnReceive(localBytArray);
                         }
-                    }
 
-                    LocalPacketMgr.Instance.ClearApplicationPacket();
+                        LocalPacketMgr.Instance.ClearApplicationPacket();
+                    }
                     break;
             }
 
