@@ -50,16 +50,12 @@ public class RENRELIAGameMail : IDisposable {
 
     public DateTime GetSentDate() {
         string value = Util.GetSystemString(renreliaGetGameMailSentDate(gameMailNum));
-        DateTime date = new DateTime();
-        date = DateTime.ParseExact(value, "yyyyMMddHHmmss", null);
-        return date;
+        return DateTime.ParseExact(value, "yyyyMMddHHmmss", null);
     }
 
     public DateTime GetReceivedDate() {
         string value = Util.GetSystemString(renreliaGetGameMailReceivedDate(gameMailNum));
-        DateTime date = new DateTime();
-        date = DateTime.ParseExact(value, "yyyyMMddHHmmss", null);
-        return date;
+        return DateTime.ParseExact(value, "yyyyMMddHHmmss", null);
     }
 
     public string GetReserved() {

@@ -331,7 +331,7 @@ public class RENRELIACore
 
 	public RENRELIALoginType GetLoginType ()
 	{
-		return (RENRELIALoginType)EVDANO.Renrelia.CoreImpl.Instance.LoginType;
+		return EVDANO.Renrelia.CoreImpl.Instance.LoginType;
 	}
 
 	// ***** Listener, Callback *****

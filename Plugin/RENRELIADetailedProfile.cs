@@ -97,10 +97,7 @@ public class RENRELIADetailedProfile : IDisposable {
 	public DateTime GetPunishmentEndDate (RENRELIAPunishmentType type)
 	{
 		string tmpDateString = Util.GetSystemString (renreliaGetPunishmentEndDate (detailedProfileNum, (int)type));
-		DateTime dateTime = new DateTime ();
-
-		dateTime = DateTime.ParseExact (tmpDateString, "yyyyMMddHHmmss", null);
-		return dateTime;
+		return DateTime.ParseExact (tmpDateString, "yyyyMMddHHmmss", null);
 	}
 
 	[Obsolete ("GetPlayedGameNoList is deprecated.", false)]

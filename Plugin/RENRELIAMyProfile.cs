@@ -409,11 +409,11 @@ public class RENRELIAMyProfile : RENRELIAProfile
 		RENRELIAResult result = null;
 		if (imageRequest.isDone && string.IsNullOrEmpty(imageRequest.error))
         {
-			result = new RENRELIAResult(string.Empty, (int)RENRELIAResult.RENRELIAResultCode.RENRELIA_RESULT_CODE_SUCCESS, 0, null);
+			result = new RENRELIAResult(string.Empty, RENRELIAResult.RENRELIAResultCode.RENRELIA_RESULT_CODE_SUCCESS, 0, null);
 		}
 		else
         {
-			result = new RENRELIAResult(imageRequest.error, (int)RENRELIAResult.RENRELIAResultCode.RENRELIA_RESULT_CODE_ERROR, -1, "Failed to response profile image");
+			result = new RENRELIAResult(imageRequest.error, RENRELIAResult.RENRELIAResultCode.RENRELIA_RESULT_CODE_ERROR, -1, "Failed to response profile image");
 		}
 		
 		callback(result, imageRequest.texture);

@@ -68,11 +68,7 @@ public class RENRELIAProfile :  IDisposable
     public DateTime GetLastLoginDate()
     {
         string loginDateStr = Util.GetSystemString(this.renreliaGetLastLoginDate(this.profileNum));
-        DateTime loginDate = new DateTime();
-        
-        loginDate = DateTime.ParseExact(loginDateStr, "yyyyMMddHHmmss", null);        
-        
-        return loginDate;
+        return DateTime.ParseExact(loginDateStr, "yyyyMMddHHmmss", null);
     }
 
     // 상세 프로필을 반환

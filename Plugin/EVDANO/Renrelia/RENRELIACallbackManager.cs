@@ -492,7 +492,7 @@ namespace EVDANO.Renrelia
             if (callback != null)
             {
                 string dateStr = Util.StringBuilder.GetStringValue(ref res);
-                DateTime serverTime = new DateTime();
+                DateTime serverTime;
                 DateTime.TryParseExact(dateStr, "yyyyMMddHHmmss", null, System.Globalization.DateTimeStyles.None, out serverTime);
 
                 RENRELIAResult result = ExtractRENRELIAResult(ref res);

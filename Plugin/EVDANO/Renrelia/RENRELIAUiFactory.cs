@@ -18,8 +18,7 @@ namespace EVDANO.Renrelia
         return null;
       }
 
-      RENRELIAUiUri uiUri = new RENRELIAUiUri(uri_handle);
-      return uiUri;
+      return new RENRELIAUiUri(uri_handle);
     }
 
     // Android native
