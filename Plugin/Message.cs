@@ -41,9 +41,7 @@ public class RENRELIAMessage : IDisposable {
 
     public DateTime GetSendedDate() {
         string value = Util.GetSystemString(renreliaGetMessageSendedDate(messageNum));
-        DateTime date = new DateTime();
-        date = DateTime.ParseExact(value, "yyyyMMddHHmmss", null);
-        return date;
+        return DateTime.ParseExact(value, "yyyyMMddHHmmss", null);
     }
 
     public bool IsSenderAdmin() {
@@ -136,7 +134,7 @@ public class RENRELIAMessage : IDisposable {
         RENRELIALog.Debug(string.Format("Send push notification. Member no : {0}, message : {1}", memberNo, message));
 
         if (memberNo < 1 || string.IsNullOrEmpty(message)) {
-            callback.OnPushNotificationSend(new RENRELIAResult("HSPSERVICE", 4099, 0,
+            callback.OnPushNotificationSend(new RENRELIAResult(RENRELIAResult.RENRELIAResultDomain.RENRELIA_RESULT_DOMAIN_HSPSERVICE, RENRELIAResult.RENRELIAResultCode.RENRELIA_RESULT_CODE_INVALID_PARAMETER, 0,
                 "Failed to send push notification. Invalid parameter."));
             return;
         }
