@@ -17,7 +17,6 @@ public class RENRELIAConfiguration {
 	private const string LAUNCHINGZONE_REAL_US = "REAL-US";
 
 	private static RENRELIAConfiguration instance;
-	private static Dictionary<string, int> at;
 
 	public RENRELIAConfiguration() {}
 

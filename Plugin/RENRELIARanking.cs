@@ -295,11 +295,11 @@ public class RENRELIARanking :  IDisposable
     }
 
     // renreliaReportRankingScore
-    private static void renreliaReportRankingScore(int key, double score, int factor, string extraData, int handle)
+    private static void renreliaReportRankingScore(int gameNo, double score, int factor, string extraData, int handle)
     {        
         using (RENRELIAAndroidManager obj = new RENRELIAAndroidManager("RenreliaUnityRanking"))
         {
-            obj.CallStatic("renreliaReportRankingScore", key, score, factor, extraData, handle);
+            obj.CallStatic("renreliaReportRankingScore", gameNo, score, factor, extraData, handle);
         }
     }
 
