@@ -12,11 +12,11 @@ namespace EVDANO.Renrelia
     {
         private RENRELIAResult ExtractRENRELIAResult(ref string source)
         {
-            string errorCode = Util.StringBuilder.GetStringValue(ref source);
-            int restCode = Util.StringBuilder.GetIntValue(ref source);
-            int restSubCode = Util.StringBuilder.GetIntValue(ref source);
-            string errorMessage = Util.StringBuilder.GetStringValue(ref source);
-            return new RENRELIAResult(errorCode, restCode, restSubCode, errorMessage);
+            string domain = Util.StringBuilder.GetStringValue(ref source);
+            int code = Util.StringBuilder.GetIntValue(ref source);
+            int detailCode = Util.StringBuilder.GetIntValue(ref source);
+            string message = Util.StringBuilder.GetStringValue(ref source);
+            return new RENRELIAResult(domain, code, detailCode, message);
         }
 
         #region RENRELIACore API
@@ -762,13 +762,13 @@ namespace EVDANO.Renrelia
                 int itemInfoCount = Util.StringBuilder.GetIntValue(ref res);
                 for (int index = 0; index < itemInfoCount; index++)
                 {
-                    string name = Util.StringBuilder.GetStringValue(ref res);
-                    long itemNo = Util.StringBuilder.GetLongValue(ref res);
-                    int count = Util.StringBuilder.GetIntValue(ref res);
-                    string mixedData = Util.StringBuilder.GetStringValue(ref res);
-                    long lastUpdateUnixTime = Util.StringBuilder.GetLongValue(ref res);
+                    string itemId = Util.StringBuilder.GetStringValue(ref res);
+                    long itemSequence = Util.StringBuilder.GetLongValue(ref res);
+                    int quantity = Util.StringBuilder.GetIntValue(ref res);
+                    string storeId = Util.StringBuilder.GetStringValue(ref res);
+                    long sentMemberNo = Util.StringBuilder.GetLongValue(ref res);
 
-                    RENRELIAItemDelivery.RENRELIAItemInfo itemInfo = new RENRELIAItemDelivery.RENRELIAItemInfo(name, itemNo, count, mixedData, lastUpdateUnixTime);
+                    RENRELIAItemDelivery.RENRELIAItemInfo itemInfo = new RENRELIAItemDelivery.RENRELIAItemInfo(itemId, itemSequence, quantity, storeId, sentMemberNo);
                     itemInfoList.Add(itemInfo);
                 }
 
